@@ -1,0 +1,135 @@
+using System;
+using System.Configuration;
+using System.Linq;
+using System.Windows;
+using NodePad.Client.Util;
+using GalaSoft.MvvmLight.Threading;
+using NodePad.Client.View;
+using NodePad.Client.ViewModel;
+using NodePad.Client.Util.Reminder;
+using WMSkin.Helper;
+using NodePad.Client.ViewModel.Operation;
+using NodePad.Client.Util.AutoStart;
+using NodePad.Client.Entity;
+using NodePad.Client.View.Skin;
+using System.Windows.Controls;
+using GoogleAnalysis.Shared;
+using System.Threading.Tasks;
+
+namespace NodePad.Client
+{
+    public partial class App : Application
+    {
+        public static NodePad.Client.ViewModel.ViewModelLocator Locator => Application.Current.Resources["Locator"] as ViewModelLocator;
+
+        public static DataServicesPlatform dataServicesPlatform;
+        public App()
+        {
+
+
+            this.Exit += Application_Exit;
+        }
+        private void Application_Exit(object sender, ExitEventArgs e)
+        {
+
+        }
+
+        protected override void OnStartup(System.Windows.StartupEventArgs e)
+        {
+            if (e.Args.Length > 0)
+            {
+                ConstValue.IsOpen = true;
+                ConstValue.FilePath = e.Args[0];
+            }
+
+            base.OnStartup(e);
+            //判断软件是否已经启动 如果启动直接退出
+            var obj = System.Diagnostics.Process.GetProcessesByName("NodePad.Client");
+            if (obj.Count() > 1)
+            {
+                int currentId = System.Diagnostics.Process.GetCurrentProcess().Id;
+                var other = obj.FirstOrDefault(p => p.Id != currentId) ?? obj[0];
+                var targetHadle = other.MainWindowHandle;
+                TopMostTool.ShowWindowAsync(targetHadle, 1); //显示
+                TopMostTool.SetForegroundWindow(targetHadle);
+                Environment.Exit(0);
+            }
+            try
+            {
+                //初始化多语言
+                LanguageHelper.LoadLanguage();
+
+                string Platform = ConfigurationManager.AppSettings["PackageChannel"].ToString();
+                dataServicesPlatform = (DataServicesPlatform)Enum.Parse(typeof(DataServicesPlatform), Platform);
+
+
+                AnalysisServices.Init("UA-XXXXXXXXX-X", "便签记事本", "3.1.0", dataServicesPlatform);
+                AnalysisServices.Start();
+                this.DispatcherUnhandledException += this.App_DispatcherUnhandledException;
+
+                TaskScheduler.UnobservedTaskException += this.TaskScheduler_UnobservedTaskException;
+
+                AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
+            }
+            catch (Exception)
+            {
+            }
+            if (ConstValue.IsOpen)
+            {
+                var newWindow = new ClientWindow();
+                newWindow.Show();
+            }
+            else
+            {
+                var newWindow = new MainWindow();
+                newWindow.Show();
+            }
+
+
+        }
+
+        private void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs e)
+        {
+            try
+            {
+                System.Text.StringBuilder sb = new System.Text.StringBuilder();
+                if (e.IsTerminating)
+                {
+                    sb.Append("程序发生致命错误，将终止，请联系运营商！\n");
+                }
+                sb.Append("捕获未处理异常：");
+                if (e.ExceptionObject is Exception)
+                {
+                    sb.Append((e.ExceptionObject as Exception).ToString());
+                }
+                else
+                {
+                    sb.Append(e.ExceptionObject);
+                }
+                GoogleAnalysis.Shared.AnalysisServices.SendExceptionTrack(sb.ToString(), false);
+            }
+            catch { }
+        }
+
+        private void TaskScheduler_UnobservedTaskException(object sender, UnobservedTaskExceptionEventArgs e)
+        {
+            try
+            {
+                string str = "捕获线程内未处理异常：" + e.Exception.ToString();
+                e.SetObserved();
+                GoogleAnalysis.Shared.AnalysisServices.SendExceptionTrack(str, false);
+            }
+            catch { }
+        }
+
+        private void App_DispatcherUnhandledException(object sender, System.Windows.Threading.DispatcherUnhandledExceptionEventArgs e)
+        {
+            try
+            {
+                e.Handled = true;
+                GoogleAnalysis.Shared.AnalysisServices.SendExceptionTrack(e.Exception.ToString(), false);
+            }
+            catch { }
+        }
+    }
+}

@@ -38,7 +38,7 @@ namespace FactoryControl
 		/// from any thread but never modified in place.
 		/// </summary>
 		public static readonly DependencyProperty DefaultBrushProperty =
-			DependencyProperty.Register("DefaultBrushProperty", typeof(Brush), typeof(CustomButton),
+			DependencyProperty.Register("DefaultBrush", typeof(Brush), typeof(CustomButton),
 				new FrameworkPropertyMetadata(Brushes.White, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
 
 		public static readonly DependencyProperty SelectedBrushProperty =

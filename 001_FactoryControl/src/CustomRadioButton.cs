@@ -36,7 +36,7 @@ namespace FactoryControl
 		/// Shares the frozen Brushes.White instance across all controls until a brush is assigned.
 		/// </summary>
 		public static readonly DependencyProperty DefaultBrushProperty =
-			DependencyProperty.Register("DefaultBrushProperty", typeof(Brush), typeof(CustomRadioButton),
+			DependencyProperty.Register("DefaultBrush", typeof(Brush), typeof(CustomRadioButton),
 				new FrameworkPropertyMetadata(Brushes.White, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
 
 		public static readonly DependencyProperty SelectedBrushProperty =

@@ -108,6 +108,7 @@ namespace FactoryControl
             _sliderLeft.ValueChanged += SliderLeft_ValueChanged;
             _sliderRight.ValueChanged += SliderRight_ValueChanged;
             _ellipse.ValueChanged += _ellipse_ValueChanged;
+            _thumbMiddle.DragDelta += ThumbMiddle_DragDelta;
             base.OnApplyTemplate();
         }
 

@@ -1,6 +1,5 @@
 using GalaSoft.MvvmLight.Messaging;
 using MaterialDesignThemes.Wpf;
-using NodePad.Client.Class;
 using System.Windows.Controls;
 
 namespace NodePad.Client.Controls

@@ -6,19 +6,20 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.Globalization;
+using System.Linq;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Documents;
 
 namespace NodePad.Client.Util
 {
-	public class LanguageDictionary
+	public class LanguageHelper
 	{
 		private static Dictionary<string, Dictionary<string, string>> countryDictionary;
 
 		public static Dictionary<string, Dictionary<string, string>> CountryDictionary => countryDictionary;
 
-		static LanguageDictionary()
+		static LanguageHelper()
 		{
 			countryDictionary = new Dictionary<string, Dictionary<string, string>>();
 			Dictionary<string, string> dictionary = new Dictionary<string, string>();
@@ -62,6 +63,7 @@ namespace NodePad.Client.Util
 			dictionary.Add("Exitboot", "退出引导");
 			dictionary.Add("Previous", "上一步");
 			dictionary.Add("Next", "下一步");
+			dictionary.Add("Welcome", "欢迎使用备忘录记事本");
 			countryDictionary.Add("zh-CN", dictionary);
 			dictionary = new Dictionary<string, string>();
 			dictionary.Add("Title", "日記");
@@ -104,6 +106,7 @@ namespace NodePad.Client.Util
 			dictionary.Add("Exitboot", "ブートを終了");
 			dictionary.Add("Previous", "前");
 			dictionary.Add("Next", "次のステップ");
+			dictionary.Add("Welcome", "ノートへようこそ");
 			countryDictionary.Add("ja", dictionary);
 			dictionary = new Dictionary<string, string>();
 			dictionary.Add("Title", "일지");
@@ -146,6 +149,7 @@ namespace NodePad.Client.Util
 			dictionary.Add("Exitboot", "부팅 종료");
 			dictionary.Add("Previous", "이전");
 			dictionary.Add("Next", "다음 단계");
+			dictionary.Add("Welcome", "일지에 오신 것을 환영합니다");
 			countryDictionary.Add("ko", dictionary);
 			dictionary = new Dictionary<string, string>();
 			dictionary.Add("Title", "блокнот Заметки");
@@ -188,6 +192,7 @@ namespace NodePad.Client.Util
 			dictionary.Add("Exitboot", "Выход из загрузки");
 			dictionary.Add("Previous", "предыдущий");
 			dictionary.Add("Next", "Следующий шаг");
+			dictionary.Add("Welcome", "Добро пожаловать в блокнот");
 			countryDictionary.Add("ru", dictionary);
 			dictionary = new Dictionary<string, string>();
 			dictionary.Add("Title", "Mémo");
@@ -230,6 +235,7 @@ namespace NodePad.Client.Util
 			dictionary.Add("Exitboot", "Quitter le démarrage");
 			dictionary.Add("Previous", "précédent");
 			dictionary.Add("Next", "L'étape suivante");
+			dictionary.Add("Welcome", "Bienvenue dans Mémo");
 			countryDictionary.Add("fr", dictionary);
 			dictionary = new Dictionary<string, string>();
 			dictionary.Add("Title", "Mahnung");
@@ -272,6 +278,7 @@ namespace NodePad.Client.Util
 			dictionary.Add("Exitboot", "Beenden Sie den Start");
 			dictionary.Add("Previous", "Bisherige");
 			dictionary.Add("Next", "Nächster Schritt");
+			dictionary.Add("Welcome", "Willkommen im Notizbuch");
 			countryDictionary.Add("de", dictionary);
 			dictionary = new Dictionary<string, string>();
 			dictionary.Add("Title", "บันทึก");
@@ -314,6 +321,7 @@ namespace NodePad.Client.Util
 			dictionary.Add("Exitboot", "ออกจากการบูต");
 			dictionary.Add("Previous", "ก่อน");
 			dictionary.Add("Next", "ขั้นตอนต่อไป");
+			dictionary.Add("Welcome", "ยินดีต้อนรับสู่บันทึก");
 			countryDictionary.Add("th", dictionary);
 			dictionary = new Dictionary<string, string>();
 			dictionary.Add("Title", "Nhật ký");
@@ -356,6 +364,7 @@ namespace NodePad.Client.Util
 			dictionary.Add("Exitboot", "Thoát khởi động");
 			dictionary.Add("Previous", "Trước");
 			dictionary.Add("Next", "Bước tiếp theo");
+			dictionary.Add("Welcome", "Chào mừng đến với Nhật ký");
 			countryDictionary.Add("vi", dictionary);
 			dictionary = new Dictionary<string, string>();
 			dictionary.Add("Title", "Diario Recordatorio");
@@ -398,6 +407,7 @@ namespace NodePad.Client.Util
 			dictionary.Add("Exitboot", "Salir de arranque");
 			dictionary.Add("Previous", "Anterior");
 			dictionary.Add("Next", "Próximo paso");
+			dictionary.Add("Welcome", "Bienvenido a Diario Recordatorio");
 			countryDictionary.Add("es", dictionary);
 			dictionary = new Dictionary<string, string>();
 			dictionary.Add("Title", "Diário");
@@ -440,6 +450,7 @@ namespace NodePad.Client.Util
 			dictionary.Add("Exitboot", "Sair da inicialização");
 			dictionary.Add("Previous", "Anterior");
 			dictionary.Add("Next", "Próxima Etapa");
+			dictionary.Add("Welcome", "Bem-vindo ao Diário");
 			countryDictionary.Add("pt", dictionary);
 			dictionary = new Dictionary<string, string>();
 			dictionary.Add("Title", "Memo");
@@ -482,7 +493,34 @@ namespace NodePad.Client.Util
 			dictionary.Add("Exitboot", "Exit Boot");
 			dictionary.Add("Previous", "Previous");
 			dictionary.Add("Next", "Next");
+			dictionary.Add("Welcome", "Welcome to Memo");
 			countryDictionary.Add("en", dictionary);
+		}
+
+		/// <summary>
+		/// 取用户界面语言，词典中没有则用英语，设为当前语言
+		/// </summary>
+		public static void LoadLanguage()
+		{
+			CultureInfo culture = CultureInfo.CurrentUICulture;
+			if (!CountryDictionary.Keys.Any(key => culture.Name.StartsWith(key)))
+			{
+				culture = new CultureInfo("en-US");
+			}
+			Thread.CurrentThread.CurrentCulture = culture;
+		}
+
+		/// <summary>
+		/// 当前语言名，例如 "zh-CN"
+		/// </summary>
+		public static string Getlanguage => Thread.CurrentThread.CurrentCulture.Name;
+
+		/// <summary>
+		/// 语言的两字母代码，例如 "zh-CN" 得 "zh"
+		/// </summary>
+		public static string GetLanguage(string name)
+		{
+			return new CultureInfo(name).TwoLetterISOLanguageName;
 		}
 
 		public static string GetValue(string key)

@@ -108,8 +108,9 @@ namespace NodePad.Client
         /// <param name="obj"></param>
         private void ClearDocumentExcuted(object obj)
         {
-            // SendKeys delivers Backspace to whichever control has keyboard focus, so the document
-            // is cleared only when richtextBox has focus.
+            // SendKeys delivers Backspace to whichever control has keyboard focus, so the editor
+            // takes focus first.
+            this.richtextBox.Focus();
             this.richtextBox.SelectAll();
             System.Windows.Forms.SendKeys.SendWait("{Backspace}");
             this.ucToolbar.InitStyle();
@@ -184,6 +185,9 @@ namespace NodePad.Client
                 }
                 NodeItem node = new NodeItem() { ID = Guid.NewGuid().ToString(), Name = _documentManager.CurrentFileName, Tooptil = _documentManager.CurrentFileName, Index = index, FlowDocument = this.richtextBox.Document };
                 App.Locator.MainNew.CurrentMemoItem.NodeItems.Add(node);
+                // Cleared so that fileList_SelectionChanged does not write the opened file over the
+                // note selected before.
+                App.Locator.MainNew.CurrentNodeItem = null;
                 this.fileList.SelectedIndex = index;
             }
         }
@@ -271,6 +275,7 @@ namespace NodePad.Client
                 App.Locator.MainNew.CurrentNodeItem = item as NodeItem;
                 //加载载新的模型
                 LoadFlowDocument((item as NodeItem).FileFullName);
+                this.richtextBox.IsReadOnly = false;
                 this.ucToolbar.IsEnabled = true;
                 this.richtextBox.IsEnabled = true;
                 this.ucToolbar.InitStyle();

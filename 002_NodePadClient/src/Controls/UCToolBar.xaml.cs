@@ -32,6 +32,8 @@ namespace NodePad.Client.Controls
         private void UCToolBar_Loaded(object sender, RoutedEventArgs e)
         {
             btnBold.CommandParameter = RichTextBox;
+            btnUndo.CommandTarget = RichTextBox;
+            btnRedo.CommandTarget = RichTextBox;
             this.RichTextBox.TextChanged += RichTextBox_TextChanged;
 
             if(fontfamily.Items.Count > 0)
@@ -205,7 +207,7 @@ namespace NodePad.Client.Controls
             if (RichTextBox.Selection.IsEmpty)
             {
                 fontsize.SelectedItem = run.FontSize;
-                fontfamily.SelectedItem = run.FontFamily;
+                fontfamily.SelectedItem = run.FontFamily.Source;
                 App.Locator.UcToolbar.CurrentForeColor = run.Foreground?.ToString();
                 App.Locator.UcToolbar.CurrentBackColor = run.Background?.ToString();
             } 
@@ -216,7 +218,7 @@ namespace NodePad.Client.Controls
             if (RichTextBox.Selection.IsEmpty)
             {
                 fontsize.SelectedItem = run.FontSize;
-                fontfamily.SelectedItem = run.FontFamily;
+                fontfamily.SelectedItem = run.FontFamily.Source;
                 App.Locator.UcToolbar.CurrentForeColor = run.Foreground?.ToString();
                 App.Locator.UcToolbar.CurrentBackColor = run.Background?.ToString();
             }  

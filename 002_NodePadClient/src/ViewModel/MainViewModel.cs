@@ -401,8 +401,8 @@ namespace NodePad.Client.ViewModel
         }
 
         /// <summary>
-        /// Unlike SaveAll, an existing target folder is reused as it is. File.Copy does not
-        /// overwrite, so a note of the same name already there throws.
+        /// Unlike SaveAll, an existing target folder is reused as it is, and a note of the same name
+        /// already there is overwritten.
         /// </summary>
         private void SaveSelectedDirectoryCommandExcuted(MemoItemModel obj)
         {
@@ -424,7 +424,7 @@ namespace NodePad.Client.ViewModel
                     for (int j = 0; j < fles.Count(); j++)
                     {
                         string doc = Path.Combine(newpath, fles[j].Name);
-                        File.Copy(fles[j].FullName, doc);
+                        File.Copy(fles[j].FullName, doc, true);
                     }
                 }
             }

@@ -180,7 +180,7 @@ namespace FactoryControl
 
 			var point = e.GetPosition(this);
 			this.Value = point.X / this.ActualWidth * this.Maximum;
-			base.OnPreviewMouseDown(e);
+			base.OnPreviewMouseLeftButtonDown(e);
 		}
 
 		protected override void OnPreviewMouseLeftButtonUp(MouseButtonEventArgs e)
@@ -190,11 +190,11 @@ namespace FactoryControl
 		}
 
 		/// <summary>
-		/// Follows the pointer only between a left press and its release on this control.
+		/// Follows the pointer only between a left press on this control and the button's release.
 		/// </summary>
 		protected override void OnMouseMove(MouseEventArgs e)
 		{
-			if (IsMouseDowm)
+			if (IsMouseDowm && e.LeftButton == MouseButtonState.Pressed)
 			{
 				var point = e.GetPosition(this);
 				this.Value = point.X / this.ActualWidth * this.Maximum;
@@ -208,14 +208,17 @@ namespace FactoryControl
 		}
 
 		/// <summary>
-		/// If the new position is rejected, the drag is cancelled; the routed event is still raised
-		/// either way.
+		/// If the new position is rejected, the drag is cancelled and the handle goes back to its
+		/// old value; the routed event is still raised either way.
 		/// </summary>
 		private void SliderRight_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
 		{
 			if (!AppleValuesChanges() && thumbRight != null)
 			{
 				thumbRight.CancelDrag();
+				this._sliderRight.ValueChanged -= SliderRight_ValueChanged;
+				this._sliderRight.Value = e.OldValue;
+				this._sliderRight.ValueChanged += SliderRight_ValueChanged;
 			}
 			RoutedEventArgs args = new RoutedEventArgs(SliderRigth_ValueChangedEvent, this);
 			this.RaiseEvent(args);
@@ -226,6 +229,9 @@ namespace FactoryControl
 			if (!AppleValuesChanges() && thumbLeft != null)
 			{
 				thumbLeft.CancelDrag();
+				this._sliderLeft.ValueChanged -= SliderLeft_ValueChanged;
+				this._sliderLeft.Value = e.OldValue;
+				this._sliderLeft.ValueChanged += SliderLeft_ValueChanged;
 			}
 			RoutedEventArgs args = new RoutedEventArgs(SliderLeft_ValueChangedEvent, this);
 			this.RaiseEvent(args);

@@ -141,15 +141,16 @@ namespace FactoryControl
             sliderLeftWidth = sliderLeftWidth + detlaValueWidth;
             sliderRightWidth = sliderRightWidth + detlaValueWidth;
 
+            // 超出两端时整段停靠到边上，长度不变
             if (sliderLeftWidth < Minimum)
             {
+                sliderRightWidth += Minimum - sliderLeftWidth;
                 sliderLeftWidth = Minimum;
-                return;
             }
             if (sliderRightWidth > Maximum)
             {
+                sliderLeftWidth -= sliderRightWidth - Maximum;
                 sliderRightWidth = Maximum;
-                return;
             }
 
             if (sliderLeftWidth >= Minimum && sliderRightWidth <= Maximum)

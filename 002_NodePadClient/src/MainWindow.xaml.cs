@@ -75,6 +75,7 @@ namespace NodePad.Client
             // Example: at 144 dpi the ratio is 1.5, so the right banner starts at Left = 960 * 1.5
             // = 1440. 960 is the 1120 start width less one 160 banner.
             this.dpixRatio = gx.DpiX / 96;
+            gx.Dispose();
             if (!App.Locator.MainNew.ShowAdsjumbp)
             {
                 // 800 is the 1120 start width less both 160 banner columns, and equals MinWidth.
@@ -194,7 +195,7 @@ namespace NodePad.Client
 
         private void SaveDocumentAs(object sender, ExecutedRoutedEventArgs e)
         {
-            _documentManager.SaveDocument();
+            _documentManager.SaveDocumentAs();
         }
 
         private void SaveDocument_CanExecute(object sender, CanExecuteRoutedEventArgs e)
@@ -205,7 +206,7 @@ namespace NodePad.Client
 
         private void SaveDocument(object sender, ExecutedRoutedEventArgs e)
         {
-            _documentManager.SaveDocumentAs();
+            _documentManager.SaveDocument();
         }
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
@@ -443,7 +444,9 @@ namespace NodePad.Client
             this.fileList.UpdateLayout();
             DependencyObject item = this.fileList.ItemContainerGenerator.ContainerFromItem(this.fileList.SelectedItem);
             txtBox = FindVisualChild<TextBox>(item);
+            txtBox.LostFocus -= TxtBox_LostFocus2;
             txtBox.LostFocus += TxtBox_LostFocus2;
+            txtBox.KeyDown -= TxtBox_KeyDown2;
             txtBox.KeyDown += TxtBox_KeyDown2;
             eidtNodeItemModel = (this.fileList.SelectedItem as NodeItem);
 
@@ -476,7 +479,9 @@ namespace NodePad.Client
             this.categoryList.UpdateLayout();
             DependencyObject item = this.categoryList.ItemContainerGenerator.ContainerFromItem(this.categoryList.SelectedItem);
             txtBox = FindVisualChild<TextBox>(item);
+            txtBox.LostFocus -= TxtBox_LostFocus;
             txtBox.LostFocus += TxtBox_LostFocus;
+            txtBox.KeyDown -= TxtBox_KeyDown;
             txtBox.KeyDown += TxtBox_KeyDown;
             editMemoItemModel = (this.categoryList.SelectedItem as MemoItemModel);
 
@@ -603,7 +608,7 @@ namespace NodePad.Client
         /// <summary>
         /// Writes an empty XamlPackage straight away because SaveCommandExcuted only overwrites
         /// files that already exist. Without this file the new note would never be autosaved. A
-        /// failure here is swallowed, which leaves the note listed but with no file.
+        /// failure here is shown to the user, and the note stays listed but with no file.
         /// </summary>
         private void NodeItem_Click(object sender, RoutedEventArgs e)
         {
@@ -633,8 +638,9 @@ namespace NodePad.Client
                     contents.Save(stream, DataFormats.XamlPackage);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                Util.ErrorHelper.Show(ex);
             }
 
             this.fileList.SelectedItem = nodeItem;

@@ -17,6 +17,8 @@ namespace NodePad.Client.Tests
             Assert.Equal("新增类别", LanguageHelper.GetValue("AddFolder"));
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
             Assert.Equal("New category", LanguageHelper.GetValue("AddFolder"));
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("it-IT");
+            Assert.Equal("New category", LanguageHelper.GetValue("AddFolder"));
         }
 
         [Fact]

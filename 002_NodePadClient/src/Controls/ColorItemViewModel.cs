@@ -36,7 +36,6 @@ namespace NodePad.Client.Controls
             get { return color; }
             set
             {
-                color = value;
                 this.Set(ref color, value, false);
             }
         }
@@ -49,7 +48,6 @@ namespace NodePad.Client.Controls
             get { return colorStr; }
             set
             {
-                colorStr = value;
                 this.Set(ref colorStr, value, false);
             }
         }

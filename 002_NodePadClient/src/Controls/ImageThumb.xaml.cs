@@ -9,7 +9,7 @@ namespace NodePad.Client.Controls
         {
             InitializeComponent();
             // The file picker opens while the control is being constructed, before it is shown. If
-            // the user cancels, imgUrl keeps its initial value.
+            // the user cancels, imgUrl stays empty and no image is shown.
             Microsoft.Win32.OpenFileDialog ctlOpenFile = new Microsoft.Win32.OpenFileDialog();
             ctlOpenFile.Filter = ("图片文件(JPG/GIF/PNG/BMP)|*.jpg;*.jpeg;*.png;*.bmp");
             if (ctlOpenFile.ShowDialog() == true)
@@ -34,7 +34,10 @@ namespace NodePad.Client.Controls
         private void imgThumb_Loaded(object sender, System.Windows.RoutedEventArgs e)
         {
             // The view model is built on Loaded, so it uses the path chosen in the constructor.
-            DataContext = new ImageThumbViewModel(imgUrl);
+            if (!string.IsNullOrEmpty(imgUrl))
+            {
+                DataContext = new ImageThumbViewModel(imgUrl);
+            }
         }
     }
 }

@@ -27,6 +27,7 @@ namespace NodePad.Client.Controls
             // InitializeComponent. RichTextBox must be assigned before the control loads, or both
             // handlers fail.
             this.Loaded += UCToolBar_Loaded;
+            this.Unloaded += ucToolbar_Unloaded;
         }
 
         private void UCToolBar_Loaded(object sender, RoutedEventArgs e)
@@ -196,9 +197,16 @@ namespace NodePad.Client.Controls
         {
             ColorPicker.RichTextBox = RichTextBox;
             ColorPicker.PopupBox = colorPopup1;
-            // These events are reached through the type, not through this RichTextBox instance.
+            // These events are reached through the type, not through this RichTextBox instance, so
+            // they are left again on Unloaded.
             WMRichTextBox.RunAction += RunActionHandler;
             WMRichTextBox.KeyDownAction += KeyDownActionHandler;
+        }
+
+        private void ucToolbar_Unloaded(object sender, RoutedEventArgs e)
+        {
+            WMRichTextBox.RunAction -= RunActionHandler;
+            WMRichTextBox.KeyDownAction -= KeyDownActionHandler;
         }
         private void KeyDownActionHandler(Run run)
         {

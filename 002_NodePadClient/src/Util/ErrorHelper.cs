@@ -38,10 +38,10 @@ namespace NodePad.Client.Util
                     await DialogHost.Show(errorPage, "RootDialog", RootDialog.ClosingEventHandler);
                 }
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                // This is a fallback when the dialog cannot be shown.
-                MessageBox.Show(ex.Message);
+                // This is a fallback when the dialog cannot be shown; it shows the error itself.
+                MessageBox.Show(message, titleMessage);
             }
         }
     }

@@ -92,7 +92,7 @@ namespace NodePad.Client.Util
 			dictionary.Add("DeleteContent", "コンテンツの削除");
 			dictionary.Add("AlignLeft", "左揃え");
 			dictionary.Add("AlignCenter", "中央揃え");
-			dictionary.Add("AlignRight", "正しい");
+			dictionary.Add("AlignRight", "右揃え");
 			dictionary.Add("Confirm", "確認");
 			dictionary.Add("Cancel", "キャンセル");
 			dictionary.Add("DeleteFolderRemindTitle", "フォルダのリマインダーを削除");
@@ -135,7 +135,7 @@ namespace NodePad.Client.Util
 			dictionary.Add("DeleteContent", "컨텐츠 제거");
 			dictionary.Add("AlignLeft", "왼쪽 정렬");
 			dictionary.Add("AlignCenter", "가운데 정렬");
-			dictionary.Add("AlignRight", "권리");
+			dictionary.Add("AlignRight", "오른쪽 정렬");
 			dictionary.Add("Confirm", "확인하다");
 			dictionary.Add("Cancel", "취소");
 			dictionary.Add("DeleteFolderRemindTitle", "폴더 알림 삭제");
@@ -178,7 +178,7 @@ namespace NodePad.Client.Util
 			dictionary.Add("DeleteContent", "Удаление контента");
 			dictionary.Add("AlignLeft", "Выровнять по левому краю");
 			dictionary.Add("AlignCenter", "Выровнять по центру");
-			dictionary.Add("AlignRight", "Правильно");
+			dictionary.Add("AlignRight", "По правому краю");
 			dictionary.Add("Confirm", "подтверждения");
 			dictionary.Add("Cancel", "Отмена");
 			dictionary.Add("DeleteFolderRemindTitle", "Удалить папку с напоминанием");
@@ -264,7 +264,7 @@ namespace NodePad.Client.Util
 			dictionary.Add("DeleteContent", "Entfernen von Inhalten");
 			dictionary.Add("AlignLeft", "Linksbündig");
 			dictionary.Add("AlignCenter", "Mitten ausrichten");
-			dictionary.Add("AlignRight", "Recht");
+			dictionary.Add("AlignRight", "Rechtsbündig");
 			dictionary.Add("Confirm", "bestätigen");
 			dictionary.Add("Cancel", "stornieren");
 			dictionary.Add("DeleteFolderRemindTitle", "Ordnererinnerung löschen");
@@ -350,7 +350,7 @@ namespace NodePad.Client.Util
 			dictionary.Add("DeleteContent", "Xóa nội dung");
 			dictionary.Add("AlignLeft", "Căn trái");
 			dictionary.Add("AlignCenter", "Căn giữa");
-			dictionary.Add("AlignRight", "Đúng");
+			dictionary.Add("AlignRight", "Căn phải");
 			dictionary.Add("Confirm", "xác nhận");
 			dictionary.Add("Cancel", "hủy bỏ");
 			dictionary.Add("DeleteFolderRemindTitle", "Xóa lời nhắc thư mục");
@@ -467,7 +467,7 @@ namespace NodePad.Client.Util
 			dictionary.Add("NodePad", "NodePad");
 			dictionary.Add("AddItem", "AddItem");
 			dictionary.Add("DeleteSelectedItem", "Delete the currently selected item");
-			dictionary.Add("Undo", "Cancle");
+			dictionary.Add("Undo", "Undo");
 			dictionary.Add("Redo", "Redo");
 			dictionary.Add("FontFamilys", "Font style");
 			dictionary.Add("FontSizes", "Font Sizes");
@@ -534,7 +534,7 @@ namespace NodePad.Client.Util
 				}
 				return country.Value[key];
 			}
-			return string.Empty;
+			return CountryDictionary["en"][key];
 		}
 	}
 

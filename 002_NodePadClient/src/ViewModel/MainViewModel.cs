@@ -157,9 +157,10 @@ namespace NodePad.Client.ViewModel
                 {
 
                     // Only the last dot-separated part counts as the extension. "a.b.xaml" gives
-                    // endstring "xaml" and onlyName "a.b". Tooptil keeps the full file name.
-                    string endstring = fles[j].Name.Split('.').Last();
-                    string onlyName= fles[j].Name.Substring(0, fles[j].Name.Length - endstring.Length-1);
+                    // endstring ".xaml" and onlyName "a.b"; a name with no dot is kept whole.
+                    // Tooptil keeps the full file name.
+                    string endstring = Path.GetExtension(fles[j].Name);
+                    string onlyName= fles[j].Name.Substring(0, fles[j].Name.Length - endstring.Length);
                     NodeItem nodeItem = new NodeItem()
                     {
                         ID = Guid.NewGuid().ToString(),
@@ -243,17 +244,17 @@ namespace NodePad.Client.ViewModel
 
         /// <summary>
         /// Only an empty folder is deleted here. A folder that holds files only gets the
-        /// confirmation popup, and this method does not act on its result. The path is built from
-        /// CurrentMemoItem, while the list removal uses obj.
+        /// confirmation popup, and this method does not act on its result. Both the path and the
+        /// list removal use obj.
         /// </summary>
         private async void DeleteMemoItemCommandExcuted(MemoItemModel obj)
         {
-            if (CurrentMemoItem == null)
+            if (obj == null)
             {
                 MessageBox.Show(LanguageHelper.GetValue("DeletedSelectedRemin"));
                 return;
             }
-            var pathprefix = Path.Combine(ConstValue.CurrentDirectory, CurrentMemoItem.Name);
+            var pathprefix = Path.Combine(ConstValue.CurrentDirectory, obj.Name);
             var diro = new DirectoryInfo(pathprefix);
 
             var filesss = diro.GetFiles();

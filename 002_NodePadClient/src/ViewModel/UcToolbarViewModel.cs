@@ -89,7 +89,7 @@ namespace NodePad.Client.ViewModel
             set 
             { 
                 Set(ref backSelectedBrush, value);
-                ForeBrushChangeAction?.Invoke();
+                BackBrushChangeAction?.Invoke();
             }
         }
         #endregion
@@ -110,6 +110,7 @@ namespace NodePad.Client.ViewModel
                 // yields them.
                 listFontFamily.Insert(0, font.Name);
             }
+            myFont.Dispose();
             return listFontFamily;
         }
 
@@ -173,7 +174,7 @@ namespace NodePad.Client.ViewModel
             }
             catch (Exception ex)
             {
-
+                ex.Show();
             }
         }
         #endregion

@@ -55,7 +55,7 @@ namespace FactoryControl
 		{
 			// Sets the initial state without transitions. IsChecked must be true or false here; a
 			// null, indeterminate value makes .Value throw.
-			Loaded += delegate (object b, RoutedEventArgs c)
+			Loaded += delegate (object sender, RoutedEventArgs e)
 			{
 				// If the template lacks the named state, GoToState does nothing and no error is
 				// raised.

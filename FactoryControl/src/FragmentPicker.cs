@@ -62,7 +62,7 @@ namespace FactoryControl
 			get { return (double)GetValue(ActulaValueProperty); }
 			set { SetValue(ActulaValueProperty, value); }
 		}
-		private bool IsMouseDowm = false;
+		private bool IsMouseDown = false;
 		public static readonly RoutedEvent SliderLeft_ValueChangedEvent =
 			EventManager.RegisterRoutedEvent(
 			name: "SliderLeft_ValueChangedEvent",
@@ -88,7 +88,7 @@ namespace FactoryControl
 
 		private void FragMentPicker_Loaded(object sender, RoutedEventArgs e)
 		{
-			AppleValuesChanges();
+			ApplyValuesChanges();
 		}
 
 		/// <summary>
@@ -99,7 +99,7 @@ namespace FactoryControl
 
 			if (sizeInfo.WidthChanged)
 			{
-				AppleValuesChanges();
+				ApplyValuesChanges();
 			}
 			base.OnRenderSizeChanged(sizeInfo);
 		}
@@ -110,7 +110,7 @@ namespace FactoryControl
 		/// with layout unchanged if Maximum is 0, the parts are missing, or the segment is too
 		/// narrow.
 		/// </summary>
-		private bool AppleValuesChanges()
+		private bool ApplyValuesChanges()
 		{
 			if (this.Maximum == 0) { return false; }
 			if (this._sliderLeft == null || this._sliderRight == null) { return false; }
@@ -176,7 +176,7 @@ namespace FactoryControl
 		/// </summary>
 		protected override void OnPreviewMouseLeftButtonDown(MouseButtonEventArgs e)
 		{
-			IsMouseDowm = true;
+			IsMouseDown = true;
 
 			var point = e.GetPosition(this);
 			this.Value = point.X / this.ActualWidth * this.Maximum;
@@ -185,7 +185,7 @@ namespace FactoryControl
 
 		protected override void OnPreviewMouseLeftButtonUp(MouseButtonEventArgs e)
 		{
-			IsMouseDowm = false;
+			IsMouseDown = false;
 			base.OnPreviewMouseLeftButtonUp(e);
 		}
 
@@ -194,7 +194,7 @@ namespace FactoryControl
 		/// </summary>
 		protected override void OnMouseMove(MouseEventArgs e)
 		{
-			if (IsMouseDowm && e.LeftButton == MouseButtonState.Pressed)
+			if (IsMouseDown && e.LeftButton == MouseButtonState.Pressed)
 			{
 				var point = e.GetPosition(this);
 				this.Value = point.X / this.ActualWidth * this.Maximum;
@@ -213,7 +213,7 @@ namespace FactoryControl
 		/// </summary>
 		private void SliderRight_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
 		{
-			if (!AppleValuesChanges() && thumbRight != null)
+			if (!ApplyValuesChanges() && thumbRight != null)
 			{
 				thumbRight.CancelDrag();
 				this._sliderRight.ValueChanged -= SliderRight_ValueChanged;
@@ -226,7 +226,7 @@ namespace FactoryControl
 
 		private void SliderLeft_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
 		{
-			if (!AppleValuesChanges() && thumbLeft != null)
+			if (!ApplyValuesChanges() && thumbLeft != null)
 			{
 				thumbLeft.CancelDrag();
 				this._sliderLeft.ValueChanged -= SliderLeft_ValueChanged;

@@ -16,13 +16,13 @@ namespace FactoryControl
         static MediaFragmentPicker()
         {
             BeginValueProperty = DependencyProperty.Register("BeginValue", typeof(double), typeof(MediaFragmentPicker),
-                 new FrameworkPropertyMetadata((double)0, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+                 new FrameworkPropertyMetadata(0.0, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
 
             EndValueProperty = DependencyProperty.Register("EndValue", typeof(double), typeof(MediaFragmentPicker),
-                 new FrameworkPropertyMetadata((double)0, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+                 new FrameworkPropertyMetadata(0.0, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
 
             ActulaValueProperty = DependencyProperty.Register("ActulaValue", typeof(double), typeof(MediaFragmentPicker),
-                 new FrameworkPropertyMetadata((double)0, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+                 new FrameworkPropertyMetadata(0.0, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
 
             DefaultStyleKeyProperty.OverrideMetadata(typeof(MediaFragmentPicker), new FrameworkPropertyMetadata(typeof(MediaFragmentPicker)));
         }
@@ -34,7 +34,7 @@ namespace FactoryControl
 
         private void MediaFragmentPicker_Loaded(object sender, RoutedEventArgs e)
         {
-            AppleValuesChanges();
+            ApplyValuesChanges();
         }
 
         #region //依赖属性注册
@@ -68,27 +68,27 @@ namespace FactoryControl
         /// <summary>
         ///  根据left,middle,right,值 修改 layout
         /// </summary>
-        private bool AppleValuesChanges()
+        private bool ApplyValuesChanges()
         {
             if (this.Maximum==0)
             {
                 return false;
             }
 
-            double sliderLeftWidth = _sliderLeft.Value;
-            double sliderRightWidth = _sliderRight.Value;
+            double valueLeft = _sliderLeft.Value;
+            double valueRight = _sliderRight.Value;
 
-            double width1 = ActualWidth * (sliderLeftWidth / Maximum);
-            double width2 = ActualWidth * (sliderRightWidth / Maximum);
-            double width3 = width2 - width1;
+            double leftWidth = ActualWidth * (valueLeft / Maximum);
+            double rightWidth = ActualWidth * (valueRight / Maximum);
+            double middleWidth = rightWidth - leftWidth;
             // 长度不能小于17个像素
-            if (width2!=0&& width3 < 17 )
+            if (rightWidth!=0&& middleWidth < 17 )
             {
                 return false;
             }
-            _thumbMiddle.Width = width3;
-            _gridLayout.ColumnDefinitions[1].Width = new GridLength(width1);
-            _gridLayout.ColumnDefinitions[2].Width = new GridLength(width3);
+            _thumbMiddle.Width = middleWidth;
+            _gridLayout.ColumnDefinitions[1].Width = new GridLength(leftWidth);
+            _gridLayout.ColumnDefinitions[2].Width = new GridLength(middleWidth);
 
             return true;
         }
@@ -122,7 +122,7 @@ namespace FactoryControl
         {
             if (sizeInfo.WidthChanged)
             {
-                AppleValuesChanges();
+                ApplyValuesChanges();
             }
             base.OnRenderSizeChanged(sizeInfo);
         }
@@ -135,32 +135,32 @@ namespace FactoryControl
         private void ThumbMiddle_DragDelta(object sender, DragDeltaEventArgs e)
         {
             double horizontalChange = e.HorizontalChange;
-            double sliderLeftWidth = _sliderLeft.Value;
-            double sliderRightWidth = _sliderRight.Value;
-            double detlaValueWidth = horizontalChange / ActualWidth * Maximum;
-            sliderLeftWidth = sliderLeftWidth + detlaValueWidth;
-            sliderRightWidth = sliderRightWidth + detlaValueWidth;
+            double valueLeft = _sliderLeft.Value;
+            double valueRight = _sliderRight.Value;
+            double deltaValue = horizontalChange / ActualWidth * Maximum;
+            valueLeft = valueLeft + deltaValue;
+            valueRight = valueRight + deltaValue;
 
             // 超出两端时整段停靠到边上，长度不变
-            if (sliderLeftWidth < Minimum)
+            if (valueLeft < Minimum)
             {
-                sliderRightWidth += Minimum - sliderLeftWidth;
-                sliderLeftWidth = Minimum;
+                valueRight += Minimum - valueLeft;
+                valueLeft = Minimum;
             }
-            if (sliderRightWidth > Maximum)
+            if (valueRight > Maximum)
             {
-                sliderLeftWidth -= sliderRightWidth - Maximum;
-                sliderRightWidth = Maximum;
+                valueLeft -= valueRight - Maximum;
+                valueRight = Maximum;
             }
 
-            if (sliderLeftWidth >= Minimum && sliderRightWidth <= Maximum)
+            if (valueLeft >= Minimum && valueRight <= Maximum)
             {
                 _sliderLeft.ValueChanged -= SliderLeft_ValueChanged;
                 _sliderRight.ValueChanged -= SliderRight_ValueChanged;
-                _sliderLeft.Value = sliderLeftWidth;
-                _sliderRight.Value = sliderRightWidth;
+                _sliderLeft.Value = valueLeft;
+                _sliderRight.Value = valueRight;
 
-                AppleValuesChanges();
+                ApplyValuesChanges();
 
                 _sliderLeft.ValueChanged += SliderLeft_ValueChanged;
                 _sliderRight.ValueChanged += SliderRight_ValueChanged;
@@ -173,7 +173,7 @@ namespace FactoryControl
         private void SliderRight_ValueChanged(object sender,
             RoutedPropertyChangedEventArgs<double> e)
         {
-            if (!AppleValuesChanges())
+            if (!ApplyValuesChanges())
             {
                 _sliderRight.Value = e.OldValue;
             }
@@ -185,7 +185,7 @@ namespace FactoryControl
         private void SliderLeft_ValueChanged(object sender,
             RoutedPropertyChangedEventArgs<double> e)
         {
-            if (!AppleValuesChanges())
+            if (!ApplyValuesChanges())
             {
                 _sliderLeft.Value = e.OldValue;
             }

@@ -43,9 +43,9 @@ namespace NodePad.Client
             {
                 int currentId = System.Diagnostics.Process.GetCurrentProcess().Id;
                 var other = obj.FirstOrDefault(p => p.Id != currentId) ?? obj[0];
-                var targetHadle = other.MainWindowHandle;
-                TopMostTool.ShowWindowAsync(targetHadle, 1); //显示
-                TopMostTool.SetForegroundWindow(targetHadle);
+                var targetHandle = other.MainWindowHandle;
+                TopMostTool.ShowWindowAsync(targetHandle, 1); //显示
+                TopMostTool.SetForegroundWindow(targetHandle);
                 Environment.Exit(0);
             }
             try

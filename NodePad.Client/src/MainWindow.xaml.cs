@@ -27,7 +27,7 @@ namespace NodePad.Client
         private double dpixRatio = 1;
         private TextBox txtBox;
         private MemoItemModel editMemoItemModel;
-        private NodeItem eidtNodeItemModel;
+        private NodeItem editNodeItemModel;
         public MainWindow()
         {
             InitializeComponent();
@@ -38,7 +38,7 @@ namespace NodePad.Client
             this.richtextBox.LostFocus += RichtextBox_LostFocus;
             //注册
             Messenger.Default.Register<NodeItem>(this, Util.MessageTokenHelper.DeleteNodeItem, DeleteNodeItemExcuted);
-            Messenger.Default.Register<object>(this, Util.MessageTokenHelper.DeleteCatrgoryItem, DeleteCatrgoryItemExcuted);
+            Messenger.Default.Register<object>(this, Util.MessageTokenHelper.DeleteCategoryItem, DeleteCategoryItemExcuted);
             Messenger.Default.Register<Image>(this, Util.MessageTokenHelper.InsertImage, InsertImageExcuted);
             Messenger.Default.Register<object>(this, Util.MessageTokenHelper.ClearDocument, ClearDocumentExcuted);
             Messenger.Default.Register<int>(this, Util.MessageTokenHelper.PageChangeToken, PageChangeTokenExcuted);
@@ -76,7 +76,7 @@ namespace NodePad.Client
             // = 1440. 960 is the 1120 start width less one 160 banner.
             this.dpixRatio = gx.DpiX / 96;
             gx.Dispose();
-            if (!App.Locator.MainNew.ShowAdsjumbp)
+            if (!App.Locator.MainNew.ShowAdsjumbo)
             {
                 // 800 is the 1120 start width less both 160 banner columns, and equals MinWidth.
                 this.Width = 800;
@@ -98,7 +98,7 @@ namespace NodePad.Client
             });
         }
 
-        private void DeleteCatrgoryItemExcuted(object obj)
+        private void DeleteCategoryItemExcuted(object obj)
         {
             this.btnAddNodeItem.IsEnabled = false;
         }
@@ -184,7 +184,7 @@ namespace NodePad.Client
                 {
                     App.Locator.MainNew.CurrentMemoItem.NodeItems = new System.Collections.ObjectModel.ObservableCollection<NodeItem>();
                 }
-                NodeItem node = new NodeItem() { ID = Guid.NewGuid().ToString(), Name = _documentManager.CurrentFileName, Tooptil = _documentManager.CurrentFileName, Index = index, FlowDocument = this.richtextBox.Document };
+                NodeItem node = new NodeItem() { ID = Guid.NewGuid().ToString(), Name = _documentManager.CurrentFileName, ToolTip = _documentManager.CurrentFileName, Index = index, FlowDocument = this.richtextBox.Document };
                 App.Locator.MainNew.CurrentMemoItem.NodeItems.Add(node);
                 // Cleared so that fileList_SelectionChanged does not write the opened file over the
                 // note selected before.
@@ -448,14 +448,14 @@ namespace NodePad.Client
             txtBox.LostFocus += TxtBox_LostFocus2;
             txtBox.KeyDown -= TxtBox_KeyDown2;
             txtBox.KeyDown += TxtBox_KeyDown2;
-            eidtNodeItemModel = (this.fileList.SelectedItem as NodeItem);
+            editNodeItemModel = (this.fileList.SelectedItem as NodeItem);
 
             // IsSelected drives the TextBox's IsEnabled binding, so it must be set before Focus,
             // which a disabled control would not take.
-            eidtNodeItemModel.IsSelected = true;
+            editNodeItemModel.IsSelected = true;
             // NodeLostFocus reads the old path from CurrentNodeItem, so it has to point at the
             // note being renamed.
-            App.Locator.MainNew.CurrentNodeItem = eidtNodeItemModel;
+            App.Locator.MainNew.CurrentNodeItem = editNodeItemModel;
             txtBox.SelectAll();
             txtBox.Focus();
         }
@@ -509,7 +509,7 @@ namespace NodePad.Client
         }
         private void NodeLostFocus()
         {
-            eidtNodeItemModel.IsSelected = false;
+            editNodeItemModel.IsSelected = false;
             string oldname = App.Locator.MainNew.CurrentNodeItem.FileFullName;
             if (string.IsNullOrWhiteSpace(txtBox.Text))
             {
@@ -526,12 +526,12 @@ namespace NodePad.Client
                 return;
             }
             File.Move(oldname, newName);
-            eidtNodeItemModel.Name = txtBox.Text;
+            editNodeItemModel.Name = txtBox.Text;
             App.Locator.MainNew.CurrentNodeItem.FileFullName = newName;
             App.Locator.MainNew.CurrentNodeItem.Name = txtBox.Text;
             foreach (var item in App.Locator.MainNew.NodeItems)
             {
-                if (item.ID == eidtNodeItemModel.ID)
+                if (item.ID == editNodeItemModel.ID)
                 {
                     item.Name = txtBox.Text;
                     break;
@@ -549,7 +549,7 @@ namespace NodePad.Client
             {
                 ID = Guid.NewGuid().ToString(),
                 Name = name,
-                Tooptil = name,
+                ToolTip = name,
                 Index = MemoItemModels.Count,
                 NodeItems = new System.Collections.ObjectModel.ObservableCollection<NodeItem>(),
                 IsSelected = true
@@ -619,7 +619,7 @@ namespace NodePad.Client
             {
                 ID = Guid.NewGuid().ToString(),
                 Name = name,
-                Tooptil = name,
+                ToolTip = name,
                 Index = App.Locator.MainNew.NodeItems.Count,
                 FileFullName = System.IO.Path.Combine(ConstValue.CurrentDirectory, App.Locator.MainNew.CurrentMemoItem.Name, name + ".xaml"),
                 FlowDocument = new FlowDocument()

@@ -37,11 +37,11 @@ namespace NodePad.Client.Tests
         {
             Thread.CurrentThread.CurrentUICulture = new CultureInfo("ja-JP");
             LanguageHelper.LoadLanguage();
-            Assert.Equal("ja-JP", LanguageHelper.Getlanguage);
+            Assert.Equal("ja-JP", LanguageHelper.CurrentLanguage);
 
             Thread.CurrentThread.CurrentUICulture = new CultureInfo("sv-SE");
             LanguageHelper.LoadLanguage();
-            Assert.Equal("en-US", LanguageHelper.Getlanguage);
+            Assert.Equal("en-US", LanguageHelper.CurrentLanguage);
             Assert.Equal("New category", LanguageHelper.GetValue("AddFolder"));
         }
 

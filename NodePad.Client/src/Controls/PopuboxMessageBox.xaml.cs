@@ -37,7 +37,7 @@ namespace NodePad.Client.Controls
             DialogHost.CloseDialogCommand.Execute(null, this);
         }
 
-        private void btnConcel_Click(object sender, System.Windows.RoutedEventArgs e)
+        private void btnCancel_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             DialogHost.CloseDialogCommand.Execute(null, this);
         }

@@ -14,10 +14,10 @@ namespace NodePad.Client.Controls
             InitializeComponent();
         }
 
-        private void Name_TextChanged(object sender, TextChangedEventArgs e)
+        private void txtName_TextChanged(object sender, TextChangedEventArgs e)
         {
             // Keeps the caret at the end after every text change, including text set from code.
-            Name.SelectionStart = Name.Text.Length;
+            txtName.SelectionStart = txtName.Text.Length;
         }
     }
 }

@@ -128,7 +128,7 @@ namespace NodePad.Client.Controls
 
         private void BtnForeground_LostFocus(object sender, RoutedEventArgs e)
         {
-            colorPopup1.IsOpen = false;
+            colorPopup.IsOpen = false;
         }
 
         /// <summary>
@@ -196,7 +196,7 @@ namespace NodePad.Client.Controls
         private void ucToolbar_Loaded(object sender, RoutedEventArgs e)
         {
             ColorPicker.RichTextBox = RichTextBox;
-            ColorPicker.PopupBox = colorPopup1;
+            ColorPicker.PopupBox = colorPopup;
             // These events are reached through the type, not through this RichTextBox instance, so
             // they are left again on Unloaded.
             WMRichTextBox.RunAction += RunActionHandler;
@@ -279,11 +279,11 @@ namespace NodePad.Client.Controls
                 BackGround = btnBackground.Background as SolidColorBrush,
                 ForeGround= btnForeground.Background as SolidColorBrush
             };
-            colorPopup1.IsOpen = true;
+            colorPopup.IsOpen = true;
         }
         private void btnBackground_LostFocus(object sender, RoutedEventArgs e)
         {
-            colorPopup1.IsOpen = false;
+            colorPopup.IsOpen = false;
         }
         #endregion
 

@@ -9,7 +9,7 @@ namespace NodePad.Client.Model
 
 		private string name;
 
-		private string tooptil;
+		private string toolTip;
 
 		private int index;
 
@@ -39,15 +39,15 @@ namespace NodePad.Client.Model
 			}
 		}
 
-		public string Tooptil
+		public string ToolTip
 		{
 			get
 			{
-				return tooptil;
+				return toolTip;
 			}
 			set
 			{
-				Set("Tooptil", ref tooptil, value);
+				Set("ToolTip", ref toolTip, value);
 			}
 		}
 

@@ -507,7 +507,7 @@ namespace NodePad.Client.Util
 		/// <summary>
 		/// 当前语言名，例如 "zh-CN"
 		/// </summary>
-		public static string Getlanguage => Thread.CurrentThread.CurrentCulture.Name;
+		public static string CurrentLanguage => Thread.CurrentThread.CurrentCulture.Name;
 
 		/// <summary>
 		/// 语言的两字母代码，例如 "zh-CN" 得 "zh"

@@ -6,7 +6,7 @@ namespace NodePad.Client.Util
     public static class MessageTokenHelper
     {
         public const string DeleteNodeItem = "DeleteNodeItem";
-        public const string DeleteCatrgoryItem = "DeleteCatrgoryItem";
+        public const string DeleteCategoryItem = "DeleteCategoryItem";
         public const string InsertImage = "InsertImage";
         public const string ClearDocument = "ClearDocument";
         public const string PageChangeToken = "PageChangeToken";

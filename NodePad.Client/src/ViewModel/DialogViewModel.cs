@@ -70,7 +70,7 @@ namespace NodePad.Client.ViewModel
                     {
                         ID = Guid.NewGuid().ToString(),
                         Name = name,
-                        Tooptil = name,
+                        ToolTip = name,
                         Index = main.MemoItemModels.Count,
                         NodeItems = new ObservableCollection<NodeItem>()
                     });
@@ -82,7 +82,7 @@ namespace NodePad.Client.ViewModel
                     {
                         ID = Guid.NewGuid().ToString(),
                         Name = name,
-                        Tooptil = name,
+                        ToolTip = name,
                         Index = main.NodeItems.Count,
                         FileFullName = Path.Combine(folder, name + ".xaml")
                     };
@@ -93,7 +93,7 @@ namespace NodePad.Client.ViewModel
                     var memoItem = main.CurrentMemoItem;
                     Directory.Move(Path.Combine(ConstValue.CurrentDirectory, memoItem.Name), Path.Combine(ConstValue.CurrentDirectory, name));
                     memoItem.Name = name;
-                    memoItem.Tooptil = name;
+                    memoItem.ToolTip = name;
                     foreach (var item in memoItem.NodeItems)
                     {
                         item.FileFullName = Path.Combine(ConstValue.CurrentDirectory, name, item.Name + ".xaml");
@@ -105,7 +105,7 @@ namespace NodePad.Client.ViewModel
                     File.Move(node.FileFullName, newName);
                     node.FileFullName = newName;
                     node.Name = name;
-                    node.Tooptil = name;
+                    node.ToolTip = name;
                     break;
             }
         }

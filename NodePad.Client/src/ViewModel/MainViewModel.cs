@@ -62,14 +62,14 @@ namespace NodePad.Client.ViewModel
             set { Set(ref currentNodeItem, value); ; }
         }
 
-        private bool showAdsjumbp;
+        private bool showAdsjumbo;
         /// <summary>
         /// 是否展示广告
         /// </summary>
-        public bool ShowAdsjumbp
+        public bool ShowAdsjumbo
         {
-            get { return showAdsjumbp; }
-            set { Set(ref showAdsjumbp, value); }
+            get { return showAdsjumbo; }
+            set { Set(ref showAdsjumbo, value); }
         }
 
 
@@ -77,10 +77,10 @@ namespace NodePad.Client.ViewModel
         {
             InitLoad();
             // Ads are turned on only for the Windows data-services platform; elsewhere
-            // ShowAdsjumbp stays false.
+            // ShowAdsjumbo stays false.
             if (App.dataServicesPlatform== GoogleAnalysis.Shared.DataServicesPlatform.Windows)
             {
-                ShowAdsjumbp = true;
+                ShowAdsjumbo = true;
             }
         }
 
@@ -145,7 +145,7 @@ namespace NodePad.Client.ViewModel
                 {
                     ID = Guid.NewGuid().ToString(),
                     Name = dirs[i].Name,
-                    Tooptil = dirs[i].Name,
+                    ToolTip = dirs[i].Name,
                     Index = i,
                     NodeItems = new ObservableCollection<NodeItem>()
                 };
@@ -158,14 +158,14 @@ namespace NodePad.Client.ViewModel
 
                     // Only the last dot-separated part counts as the extension. "a.b.xaml" gives
                     // endstring ".xaml" and onlyName "a.b"; a name with no dot is kept whole.
-                    // Tooptil keeps the full file name.
+                    // ToolTip keeps the full file name.
                     string endstring = Path.GetExtension(fles[j].Name);
                     string onlyName= fles[j].Name.Substring(0, fles[j].Name.Length - endstring.Length);
                     NodeItem nodeItem = new NodeItem()
                     {
                         ID = Guid.NewGuid().ToString(),
                         Name = onlyName,
-                        Tooptil = fles[j].Name,
+                        ToolTip = fles[j].Name,
                         Index = j
                     };
                     // The file is not read here. Each note starts with an empty FlowDocument, and
@@ -275,11 +275,11 @@ namespace NodePad.Client.ViewModel
                 Directory.Delete(pathprefix);
                 MemoItemModels.Remove(obj);
             }
-            // Selection is cleared and DeleteCatrgoryItem is sent in both branches, whether or not
+            // Selection is cleared and DeleteCategoryItem is sent in both branches, whether or not
             // the folder was removed.
             CurrentMemoItem = null;
             //发送数据
-            Messenger.Default.Send<object>(null, MessageTokenHelper.DeleteCatrgoryItem);
+            Messenger.Default.Send<object>(null, MessageTokenHelper.DeleteCategoryItem);
         }
 
         /// <summary>

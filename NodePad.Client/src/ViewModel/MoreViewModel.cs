@@ -47,7 +47,7 @@ namespace NodePad.Client.ViewModel
         /// <param name="obj"></param>
         private void OpenOtherProductCommandExcuted(Product obj)
         {
-            Process.Start(obj.StoreAddresss);
+            Process.Start(obj.StoreAddress);
         }
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace NodePad.Client.ViewModel
             var jsonString = File.ReadAllText(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Products.json"));
             var productModels = JsonConvert.DeserializeObject<List<ProductModel>>(jsonString);
 
-            var lang = LanguageHelper.GetLanguage(LanguageHelper.Getlanguage);
+            var lang = LanguageHelper.GetLanguage(LanguageHelper.CurrentLanguage);
             // GetTitleModel is keyed by the short code, so it must run before lang is widened to a
             // full culture name below. An unlisted code throws there.
             TitleModel = ProductService.GetTitleModel(lang);
@@ -103,7 +103,7 @@ namespace NodePad.Client.ViewModel
                 {
                     Title = ProductInformation.DisplayName,
                     Description = ProductInformation.Description,
-                    StoreAddresss = item.ProductHyperLink,
+                    StoreAddress = item.ProductHyperLink,
                     Image = item.ThumbBitmapSource,
                 });
             }
@@ -132,7 +132,7 @@ namespace NodePad.Client.ViewModel
         public string Title { get; set; }
         public string Description { get; set; }
         public string ImageSource { get; set; }
-        public string StoreAddresss { get; set; }
+        public string StoreAddress { get; set; }
         public System.Windows.Media.ImageSource Image { get; set; }
     }
 }

@@ -53,8 +53,8 @@ namespace NodePad.Client
                 //初始化多语言
                 LanguageHelper.LoadLanguage();
 
-                string Platform = ConfigurationManager.AppSettings["PackageChannel"].ToString();
-                dataServicesPlatform = (DataServicesPlatform)Enum.Parse(typeof(DataServicesPlatform), Platform);
+                string platform = ConfigurationManager.AppSettings["PackageChannel"];
+                dataServicesPlatform = (DataServicesPlatform)Enum.Parse(typeof(DataServicesPlatform), platform);
 
 
                 AnalysisServices.Init("UA-XXXXXXXXX-X", "便签记事本", "3.1.0", dataServicesPlatform);

@@ -134,7 +134,7 @@ namespace NodePad.Client
                 Run behindRun = new Run(startRun.Text.Substring(startRun.Text.Length - shortCount, startRun.Text.Length - frontRun.Text.Length));
                 RunSetting(startRun, behindRun);
                 para.Inlines.InsertBefore(startRun, frontRun);
-                var imgContainer = new InlineUIContainer(image, startRun.ContentStart);
+                new InlineUIContainer(image, startRun.ContentStart);
                 para.Inlines.InsertAfter(startRun, behindRun);
                 //FlowDocument将Inlines中移除
                 para.Inlines.Remove(startRun);

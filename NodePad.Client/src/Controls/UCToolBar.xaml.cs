@@ -57,7 +57,7 @@ namespace NodePad.Client.Controls
             var txt = fontsize.SelectedItem.ToString();
             if (txt != null)
             {
-                if (double.TryParse(txt.ToString(), out double size))
+                if (double.TryParse(txt, out double size))
                 {
                     var para = RichTextBox.Document.Blocks.FirstBlock as System.Windows.Documents.Paragraph;
                     // An empty document gets one paragraph with a run that carries the toolbar's
@@ -152,7 +152,7 @@ namespace NodePad.Client.Controls
                 var txt = fontsize.SelectedItem.ToString();
                 if (txt != null)
                 {
-                    if (double.TryParse(txt.ToString(), out double fontsize))
+                    if (double.TryParse(txt, out double fontsize))
                     {
                         var range = new TextRange(RichTextBox.Document.ContentStart, RichTextBox.Document.ContentEnd);
                         range.ApplyPropertyValue(FontSizeProperty, fontsize);

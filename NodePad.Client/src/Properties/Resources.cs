@@ -19,7 +19,7 @@ namespace NodePad.Client.Properties
 			{
 				if (object.ReferenceEquals(resourceMan, null))
 				{
-					global::System.Resources.ResourceManager resourceManager = (resourceMan = new global::System.Resources.ResourceManager("NodePad.Client.Properties.Resources", typeof(Resources).Assembly));
+					resourceMan = new global::System.Resources.ResourceManager("NodePad.Client.Properties.Resources", typeof(Resources).Assembly);
 				}
 				return resourceMan;
 			}

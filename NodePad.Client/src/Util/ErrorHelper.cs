@@ -22,8 +22,7 @@ namespace NodePad.Client.Util
         {
             try
             {
-                ErrorPage errorPage = null;
-                errorPage = new ErrorPage
+                ErrorPage errorPage = new ErrorPage
                 {
                     DataContext = new ErrorViewModel
                     {
@@ -32,11 +31,8 @@ namespace NodePad.Client.Util
 
                     }
                 };
-                if (errorPage != null)
-                {
-                    // This only works if a DialogHost with the identifier RootDialog is loaded.
-                    await DialogHost.Show(errorPage, "RootDialog", RootDialog.ClosingEventHandler);
-                }
+                // This only works if a DialogHost with the identifier RootDialog is loaded.
+                await DialogHost.Show(errorPage, "RootDialog", RootDialog.ClosingEventHandler);
             }
             catch (Exception)
             {

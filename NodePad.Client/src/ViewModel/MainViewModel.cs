@@ -132,11 +132,9 @@ namespace NodePad.Client.ViewModel
             }
             #endregion
 
-            var dir1 = new DirectoryInfo(ConstValue.CurrentDirectory);
-
             // Newest folders come first. Index follows this order, and the first entry becomes the
             // current folder below.
-            dirs = dir1.GetDirectories().OrderByDescending(d => d.CreationTime).ToArray();
+            dirs = dir.GetDirectories().OrderByDescending(d => d.CreationTime).ToArray();
             List<MemoItemModel> memolist = new List<MemoItemModel>();
 
             for (int i = 0; i < dirs.Count(); i++)
@@ -149,10 +147,9 @@ namespace NodePad.Client.ViewModel
                     Index = i,
                     NodeItems = new ObservableCollection<NodeItem>()
                 };
-                var dri = new DirectoryInfo(dirs[i].FullName);
-                var fles = dri.GetFiles();
+                var fles = dirs[i].GetFiles();
                 // Notes are listed newest first as well.
-                fles = fles.ToList().OrderByDescending(f => f.CreationTime).ToArray();
+                fles = fles.OrderByDescending(f => f.CreationTime).ToArray();
                 for (int j = 0; j < fles.Count(); j++)
                 {
 
@@ -255,19 +252,12 @@ namespace NodePad.Client.ViewModel
                 return;
             }
             var pathprefix = Path.Combine(ConstValue.CurrentDirectory, obj.Name);
-            var diro = new DirectoryInfo(pathprefix);
-
-            var filesss = diro.GetFiles();
-            PopuboxMessageBox popuboxMessageBox = null;
-            if (filesss.Count() > 0)
+            var files = new DirectoryInfo(pathprefix).GetFiles();
+            if (files.Count() > 0)
             {
-                popuboxMessageBox = new PopuboxMessageBox();
-                
-                if (popuboxMessageBox != null)
-                {
-                    var result = await MaterialDesignThemes.Wpf.DialogHost.Show(popuboxMessageBox);
-                    Console.WriteLine("Dialog was closed, the CommandParameter used to close it was: " + (result ?? "NULL"));
-                }
+                var popuboxMessageBox = new PopuboxMessageBox();
+                var result = await MaterialDesignThemes.Wpf.DialogHost.Show(popuboxMessageBox);
+                Console.WriteLine("Dialog was closed, the CommandParameter used to close it was: " + (result ?? "NULL"));
             }
             else
             {
@@ -332,17 +322,16 @@ namespace NodePad.Client.ViewModel
         {
             if (obj != null)
             {
-                var tempnodeItem = obj;
                 CommonOpenFileDialog folderBrowserDialog = new CommonOpenFileDialog();
                 folderBrowserDialog.IsFolderPicker = true;
                 if (folderBrowserDialog.ShowDialog() == CommonFileDialogResult.Ok)
                 {
-                    var newpath = Path.Combine(folderBrowserDialog.FileName, tempnodeItem.Name + ".xaml");
+                    var newpath = Path.Combine(folderBrowserDialog.FileName, obj.Name + ".xaml");
                     if (File.Exists(newpath))
                     {
-                        newpath = Path.Combine(folderBrowserDialog.FileName, tempnodeItem.Name) + "副本" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xaml";
+                        newpath = Path.Combine(folderBrowserDialog.FileName, obj.Name) + "副本" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xaml";
                     }
-                    File.Copy(tempnodeItem.FileFullName, newpath);
+                    File.Copy(obj.FileFullName, newpath);
                 }
             }
         }
@@ -379,8 +368,7 @@ namespace NodePad.Client.ViewModel
                     }
                     Directory.CreateDirectory(newpath);
 
-                    var dri = new DirectoryInfo(memodirectorys[i].FullName);
-                    var fles = dri.GetFiles();
+                    var fles = memodirectorys[i].GetFiles();
                     for (int j = 0; j < fles.Count(); j++)
                     {
                         string doc = Path.Combine(newpath, fles[j].Name);
@@ -409,15 +397,14 @@ namespace NodePad.Client.ViewModel
         {
             if (obj != null)
             {
-                var tempmemoitemmode = obj;
                 CommonOpenFileDialog folderBrowserDialog = new CommonOpenFileDialog();
                 folderBrowserDialog.IsFolderPicker = true;
-                folderBrowserDialog.Title = tempmemoitemmode.Name;
+                folderBrowserDialog.Title = obj.Name;
                 if (folderBrowserDialog.ShowDialog() == CommonFileDialogResult.Ok)
                 {
-                    var tempmemodirectory = new DirectoryInfo(Path.Combine(ConstValue.CurrentDirectory, tempmemoitemmode.Name));
+                    var tempmemodirectory = new DirectoryInfo(Path.Combine(ConstValue.CurrentDirectory, obj.Name));
                     var fles = tempmemodirectory.GetFiles();
-                    var newpath = Path.Combine(folderBrowserDialog.FileName, tempmemoitemmode.Name);
+                    var newpath = Path.Combine(folderBrowserDialog.FileName, obj.Name);
                     if (!Directory.Exists(newpath))
                     {
                         Directory.CreateDirectory(newpath);

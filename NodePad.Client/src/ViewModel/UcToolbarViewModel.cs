@@ -132,8 +132,7 @@ namespace NodePad.Client.ViewModel
             // This gives the even sizes from 10 to 38, which is 15 values. 40 is excluded.
             for (int i = 10; i < 40; i+=2)
             {
-                var num = Convert.ToDouble(i);
-                listFontSize.Add(num);
+                listFontSize.Add(i);
             }
             return listFontSize;
         }

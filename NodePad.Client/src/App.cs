@@ -38,11 +38,11 @@ namespace NodePad.Client
 
             base.OnStartup(e);
             //判断软件是否已经启动 如果启动直接退出
-            var obj = System.Diagnostics.Process.GetProcessesByName("NodePad.Client");
-            if (obj.Count() > 1)
+            var processes = System.Diagnostics.Process.GetProcessesByName("NodePad.Client");
+            if (processes.Count() > 1)
             {
                 int currentId = System.Diagnostics.Process.GetCurrentProcess().Id;
-                var other = obj.FirstOrDefault(p => p.Id != currentId) ?? obj[0];
+                var other = processes.FirstOrDefault(p => p.Id != currentId) ?? processes[0];
                 var targetHandle = other.MainWindowHandle;
                 TopMostTool.ShowWindowAsync(targetHandle, 1); //显示
                 TopMostTool.SetForegroundWindow(targetHandle);

@@ -444,10 +444,10 @@ namespace NodePad.Client
             this.fileList.UpdateLayout();
             DependencyObject item = this.fileList.ItemContainerGenerator.ContainerFromItem(this.fileList.SelectedItem);
             txtBox = FindVisualChild<TextBox>(item);
-            txtBox.LostFocus -= TxtBox_LostFocus2;
-            txtBox.LostFocus += TxtBox_LostFocus2;
-            txtBox.KeyDown -= TxtBox_KeyDown2;
-            txtBox.KeyDown += TxtBox_KeyDown2;
+            txtBox.LostFocus -= NodeTxtBox_LostFocus;
+            txtBox.LostFocus += NodeTxtBox_LostFocus;
+            txtBox.KeyDown -= NodeTxtBox_KeyDown;
+            txtBox.KeyDown += NodeTxtBox_KeyDown;
             editNodeItemModel = (this.fileList.SelectedItem as NodeItem);
 
             // IsSelected drives the TextBox's IsEnabled binding, so it must be set before Focus,
@@ -459,7 +459,7 @@ namespace NodePad.Client
             txtBox.SelectAll();
             txtBox.Focus();
         }
-        private void TxtBox_KeyDown2(object sender, KeyEventArgs e)
+        private void NodeTxtBox_KeyDown(object sender, KeyEventArgs e)
         {
             // Enter does not commit a blank name and focus stays in the box. Blank text on focus
             // loss is reverted in NodeLostFocus.
@@ -503,7 +503,7 @@ namespace NodePad.Client
             }
         }
 
-        private void TxtBox_LostFocus2(object sender, RoutedEventArgs e)
+        private void NodeTxtBox_LostFocus(object sender, RoutedEventArgs e)
         {
             NodeLostFocus();
         }

@@ -50,7 +50,7 @@ namespace NodePad.Client.Controls
             // background palette.
             if (groundEnum == GroundEnum.ForeGround)
             {
-                List<ColorItemViewModel> lstColorViewModel1 = new List<ColorItemViewModel>();
+                List<ColorItemViewModel> lstColorViewModel = new List<ColorItemViewModel>();
                 foreach (var item in new List<string> {"#E9E9E9", "#CCCCCC", "#9F9F9F", "#6B6B6B", "#000000", "#C20000",
                     "#F43232", "#FB6500", "#FFC100", "#FFFF02", "#90D246","#00B14B","#6DDFFF","#0091FF","#001D62","#712AA2"})
                 {
@@ -62,13 +62,13 @@ namespace NodePad.Client.Controls
                     colorItem.Color = System.Windows.Media.Color.FromArgb(color.A, color.R, color.G, color.B);
                     // ColorStr is always the #AARRGGBB text of Color, e.g. "#FFC20000".
                     colorItem.ColorStr = colorItem.Color.ToString();
-                    lstColorViewModel1.Add(colorItem);
+                    lstColorViewModel.Add(colorItem);
                 }
-                ListColor = new ObservableCollection<ColorItemViewModel>(lstColorViewModel1);
+                ListColor = new ObservableCollection<ColorItemViewModel>(lstColorViewModel);
             }
             else
             {
-                List<ColorItemViewModel> lstColorViewModel2 = new List<ColorItemViewModel>();
+                List<ColorItemViewModel> lstColorViewModel = new List<ColorItemViewModel>();
                 foreach (var item in new List<string> {"#FFFFFF", "#E9E9E9", "#B3B3B3", "#6B6B6B", "#000000", "#C20000",
                     "#F43232", "#FB6500", "#FFC100", "#FFFF02", "#90D246","#00B14B","#6DDFFF","#0091FF","#001D62","#712AA2"})
                 {
@@ -76,9 +76,9 @@ namespace NodePad.Client.Controls
                     var color = ColorTranslator.FromHtml(item);
                     colorItem.Color = System.Windows.Media.Color.FromArgb(color.A, color.R, color.G, color.B);
                     colorItem.ColorStr = colorItem.Color.ToString();
-                    lstColorViewModel2.Add(colorItem);
+                    lstColorViewModel.Add(colorItem);
                 }
-                ListColor = new ObservableCollection<ColorItemViewModel>(lstColorViewModel2);
+                ListColor = new ObservableCollection<ColorItemViewModel>(lstColorViewModel);
             }
         }
     }

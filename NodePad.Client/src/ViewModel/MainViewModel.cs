@@ -147,28 +147,28 @@ namespace NodePad.Client.ViewModel
                     Index = i,
                     NodeItems = new ObservableCollection<NodeItem>()
                 };
-                var fles = dirs[i].GetFiles();
+                var files = dirs[i].GetFiles();
                 // Notes are listed newest first as well.
-                fles = fles.OrderByDescending(f => f.CreationTime).ToArray();
-                for (int j = 0; j < fles.Count(); j++)
+                files = files.OrderByDescending(f => f.CreationTime).ToArray();
+                for (int j = 0; j < files.Count(); j++)
                 {
 
                     // Only the last dot-separated part counts as the extension. "a.b.xaml" gives
                     // endstring ".xaml" and onlyName "a.b"; a name with no dot is kept whole.
                     // ToolTip keeps the full file name.
-                    string endstring = Path.GetExtension(fles[j].Name);
-                    string onlyName= fles[j].Name.Substring(0, fles[j].Name.Length - endstring.Length);
+                    string endstring = Path.GetExtension(files[j].Name);
+                    string onlyName= files[j].Name.Substring(0, files[j].Name.Length - endstring.Length);
                     NodeItem nodeItem = new NodeItem()
                     {
                         ID = Guid.NewGuid().ToString(),
                         Name = onlyName,
-                        ToolTip = fles[j].Name,
+                        ToolTip = files[j].Name,
                         Index = j
                     };
                     // The file is not read here. Each note starts with an empty FlowDocument, and
                     // only its path is kept.
                     nodeItem.FlowDocument = new FlowDocument();
-                    nodeItem.FileFullName = Path.Combine(dirs[i].FullName, fles[j].Name);
+                    nodeItem.FileFullName = Path.Combine(dirs[i].FullName, files[j].Name);
                     memoItemModel.NodeItems.Add(nodeItem);
                 }
 
@@ -368,11 +368,11 @@ namespace NodePad.Client.ViewModel
                     }
                     Directory.CreateDirectory(newpath);
 
-                    var fles = memodirectorys[i].GetFiles();
-                    for (int j = 0; j < fles.Count(); j++)
+                    var files = memodirectorys[i].GetFiles();
+                    for (int j = 0; j < files.Count(); j++)
                     {
-                        string doc = Path.Combine(newpath, fles[j].Name);
-                        File.Copy(fles[j].FullName, doc);
+                        string doc = Path.Combine(newpath, files[j].Name);
+                        File.Copy(files[j].FullName, doc);
                     }
                 }
             }
@@ -403,16 +403,16 @@ namespace NodePad.Client.ViewModel
                 if (folderBrowserDialog.ShowDialog() == CommonFileDialogResult.Ok)
                 {
                     var tempmemodirectory = new DirectoryInfo(Path.Combine(ConstValue.CurrentDirectory, obj.Name));
-                    var fles = tempmemodirectory.GetFiles();
+                    var files = tempmemodirectory.GetFiles();
                     var newpath = Path.Combine(folderBrowserDialog.FileName, obj.Name);
                     if (!Directory.Exists(newpath))
                     {
                         Directory.CreateDirectory(newpath);
                     }
-                    for (int j = 0; j < fles.Count(); j++)
+                    for (int j = 0; j < files.Count(); j++)
                     {
-                        string doc = Path.Combine(newpath, fles[j].Name);
-                        File.Copy(fles[j].FullName, doc, true);
+                        string doc = Path.Combine(newpath, files[j].Name);
+                        File.Copy(files[j].FullName, doc, true);
                     }
                 }
             }
